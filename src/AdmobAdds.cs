@@ -1,0 +1,94 @@
+using UnityEngine;
+using GoogleMobileAds;
+using GoogleMobileAds.Api;
+
+
+
+public class AdmobAdds : MonoBehaviour {
+
+	public bool MainMenu_Banner;
+	public bool GameOver_Interstitial;
+	public string BannerID;
+	public string InterstitialID;
+
+
+
+	/// <summary>
+	/// Static so the static Load/Hide helpers can reach the ads without an instance; a second
+	/// AdmobAdds replaces both ads in its Start.
+	/// </summary>
+	private static BannerView bannerView;
+	private static InterstitialAd interstitial;
+
+	void _LoadBanner()
+	{
+		bannerView = new BannerView(BannerID, AdSize.Banner, AdPosition.Top);
+		AdRequest request = new AdRequest.Builder().Build();
+		bannerView.LoadAd(request);
+	}
+
+	void _LoadInterstitial()
+	{
+		interstitial = new InterstitialAd(InterstitialID);
+		AdRequest request = new AdRequest.Builder().Build();
+		interstitial.LoadAd(request);
+	}
+
+	// Use this for initialization
+	void Start () {
+		_LoadBanner ();
+		_LoadInterstitial ();
+
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (MainMenu_Banner) {
+
+			Load_Banner ();
+		}
+
+
+		// Update runs every frame, so while the flag stays set a freshly loaded interstitial is
+		// re-requested and shown each frame it reports loaded.
+		if (GameOver_Interstitial && interstitial.IsLoaded()) {
+
+			Load_Interstitial ();
+		}
+	}
+
+
+
+
+	/// <summary>
+	/// Callers must run after some instance's Start, or interstitial is still null.
+	/// </summary>
+	public static void Load_Interstitial()
+	{
+		AdRequest request = new AdRequest.Builder().Build();
+		interstitial.LoadAd(request);
+		interstitial.Show ();
+
+	}
+
+	public static void Load_Banner()
+	{
+		bannerView.Show ();
+
+	}
+	public static void Hide_Banner()
+	{
+
+		bannerView.Hide ();
+
+	}
+	public static void Hide_Interstitial()
+	{
+
+		interstitial.Destroy ();
+
+	}
+
+		
+}
