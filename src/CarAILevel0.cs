@@ -96,9 +96,8 @@ public class CarAILevel0 : MonoBehaviour {
     {
         RaycastHit hit;
 
-        // Casts along world forward, not the car's facing, up to 25 units; a "Level0Cols" hit
-        // starts reversing.
-        if (Physics.Raycast(transform.position, Vector3.forward, out hit, 25))
+        // Casts along the car's facing up to 25 units; a "Level0Cols" hit starts reversing.
+        if (Physics.Raycast(transform.position, transform.forward, out hit, 25))
         {
 
             if (hit.collider.tag.Equals("Level0Cols"))

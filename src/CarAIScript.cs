@@ -32,9 +32,9 @@ public class CarAIScript : MonoBehaviour {
         myAngle = transform.eulerAngles.y;
         directionAngle = directionObject.transform.eulerAngles.y;
 
-		// Raw Euler difference, so headings near the 0/360 wrap, such as 5 and 355, count as 350
-		// degrees apart and flag wrong way.
-		if (Mathf.Abs (myAngle - directionAngle) > 170) {
+		// Shortest angle between the headings, so 5 and 355 count as 10 degrees apart across the
+		// 0/360 wrap.
+		if (Mathf.Abs (Mathf.DeltaAngle (myAngle, directionAngle)) > 170) {
 				isWrongWay = true;
 		} else {
 

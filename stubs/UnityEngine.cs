@@ -39,6 +39,11 @@ namespace UnityEngine
 			get { return angles; }
 			set { angles = new Vector3(Wrap(value.x), Wrap(value.y), Wrap(value.z)); }
 		}
+		/// <summary>The facing on the ground, from the heading about up.</summary>
+		public Vector3 forward
+		{
+			get { float y = angles.y * MathF.PI / 180; return new Vector3(MathF.Sin(y), 0, MathF.Cos(y)); }
+		}
 		public void Rotate(Vector3 eulers) { eulerAngles = new Vector3(angles.x + eulers.x, angles.y + eulers.y, angles.z + eulers.z); }
 		static float Wrap(float angle) { return ((angle % 360) + 360) % 360; }
 	}
@@ -185,6 +190,12 @@ namespace UnityEngine
 	{
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static float Round(float f) { return MathF.Round(f); }
+		/// <summary>The shortest signed difference from current to target, in degrees.</summary>
+		public static float DeltaAngle(float current, float target)
+		{
+			float delta = ((target - current) % 360 + 360) % 360;
+			return delta > 180 ? delta - 360 : delta;
+		}
 	}
 
 	public static class Random

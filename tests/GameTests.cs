@@ -145,12 +145,27 @@ public class GameTests
 		Assert.False(box.enabled);
 	}
 
-	[Fact]
-	public void Level0AutopilotSteersByItsTimersAndBacksOffWalls()
+	/// <summary>A fresh scene holding a level-0 car with the given heading.</summary>
+	static CarControlScript Level0Car(float heading)
 	{
+		Application.LoadLevel("Test");
 		GameObject ai = Make("AICar");
-		CarControlScript control = ai.AddComponent<CarControlScript>();
+		ai.transform.eulerAngles = new Vector3(0, heading, 0);
 		ai.AddComponent<CarAILevel0>();
+		return ai.AddComponent<CarControlScript>();
+	}
+
+	static BoxCollider Wall(float x, float z)
+	{
+		GameObject wall = Make("Wall", "Level0Cols");
+		wall.transform.position = new Vector3(x, 0, z);
+		return wall.AddComponent<BoxCollider>();
+	}
+
+	[Fact]
+	public void Level0AutopilotSteersByItsTimersAndBacksOffWallsAhead()
+	{
+		CarControlScript control = Level0Car(0);
 		float[] steer = new float[11];
 		for (int second = 0; second < steer.Length; second++)
 		{
@@ -159,20 +174,23 @@ public class GameTests
 		}
 		Assert.Equal(new[] { 0f, 0f, 0f, 0f, 0f, -0.5f, 0f, 0f, 0f, 0.5f, 0.5f }, steer);
 
-		Application.LoadLevel("Test");
-		ai = Make("AICar");
-		control = ai.AddComponent<CarControlScript>();
-		ai.AddComponent<CarAILevel0>();
-		GameObject wall = Make("Wall", "Level0Cols");
-		wall.transform.position = new Vector3(0, 0, 20);
-		BoxCollider wallCollider = wall.AddComponent<BoxCollider>();
+		control = Level0Car(0);
+		BoxCollider wall = Wall(0, 20);
 		EngineHost.Frame(0.1f);
 		Assert.Equal(-1f, control.accel);
-		wallCollider.enabled = false;
+		wall.enabled = false;
 		Frames(8, 0.1f);
 		Assert.Equal(-1f, control.accel);
 		Frames(3, 0.1f);
 		Assert.Equal(1f, control.accel);
+
+		control = Level0Car(90);
+		Wall(0, 20);
+		EngineHost.Frame(0.1f);
+		Assert.Equal(0f, control.accel);
+		Wall(20, 0);
+		EngineHost.Frame(0.1f);
+		Assert.Equal(-1f, control.accel);
 	}
 
 	[Fact]
@@ -193,6 +211,10 @@ public class GameTests
 		Assert.Contains("DrawTexture WrongWay at 1180, 400, 200, 200", printed.ToString());
 
 		car.transform.eulerAngles = new Vector3(0, 20, 0);
+		EngineHost.Frame(0.1f);
+		Assert.False(ai.isWrongWay);
+		GameObject.Find("Direction").transform.eulerAngles = new Vector3(0, 355, 0);
+		car.transform.eulerAngles = new Vector3(0, 5, 0);
 		EngineHost.Frame(0.1f);
 		Assert.False(ai.isWrongWay);
 	}
