@@ -90,7 +90,6 @@ namespace UnityEngine
 		{
 			T c = new T();
 			c.gameObject = this;
-			c.name = name;
 			components.Add(c);
 			EngineHost.Send(c, "Awake");
 			return c;
@@ -124,7 +123,7 @@ namespace UnityEngine
 		public static void Trigger(GameObject target, Collider col)
 		{
 			if (!col.enabled) return;
-			foreach (Component c in target.components.ToArray())
+			foreach (Component c in target.components)
 				if (c is MonoBehaviour) Send(c, "OnTriggerEnter", col);
 		}
 
