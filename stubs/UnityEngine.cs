@@ -37,7 +37,7 @@ namespace UnityEngine
 		public Vector3 eulerAngles
 		{
 			get { return angles; }
-			set { angles = new Vector3(Wrap(value.x), Wrap(value.y), Wrap(value.z)); }
+			set { angles = new Vector3(Mathf.Wrap360(value.x), Mathf.Wrap360(value.y), Mathf.Wrap360(value.z)); }
 		}
 		/// <summary>The facing on the ground, from the heading about up.</summary>
 		public Vector3 forward
@@ -45,7 +45,6 @@ namespace UnityEngine
 			get { float y = angles.y * MathF.PI / 180; return new Vector3(MathF.Sin(y), 0, MathF.Cos(y)); }
 		}
 		public void Rotate(Vector3 eulers) { eulerAngles = new Vector3(angles.x + eulers.x, angles.y + eulers.y, angles.z + eulers.z); }
-		static float Wrap(float angle) { return ((angle % 360) + 360) % 360; }
 	}
 
 	public class Collider : Component
@@ -189,10 +188,13 @@ namespace UnityEngine
 	{
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static float Round(float f) { return MathF.Round(f); }
+		/// <summary>The angle within 0 to 360.</summary>
+		internal static float Wrap360(float angle) { return ((angle % 360) + 360) % 360; }
+
 		/// <summary>The shortest signed difference from current to target, in degrees.</summary>
 		public static float DeltaAngle(float current, float target)
 		{
-			float delta = ((target - current) % 360 + 360) % 360;
+			float delta = Wrap360(target - current);
 			return delta > 180 ? delta - 360 : delta;
 		}
 	}
