@@ -15,13 +15,15 @@ public class AdmobAdds : MonoBehaviour {
 
 	/// <summary>
 	/// Static so the static Load/Hide helpers can reach the ads without an instance; a second
-	/// AdmobAdds replaces both ads in its Start.
+	/// AdmobAdds destroys and replaces both ads in its Start.
 	/// </summary>
 	private static BannerView bannerView;
 	private static InterstitialAd interstitial;
 
 	void _LoadBanner()
 	{
+		if (bannerView != null)
+			bannerView.Destroy ();
 		bannerView = new BannerView(BannerID, AdSize.Banner, AdPosition.Top);
 		AdRequest request = new AdRequest.Builder().Build();
 		bannerView.LoadAd(request);
@@ -29,6 +31,8 @@ public class AdmobAdds : MonoBehaviour {
 
 	void _LoadInterstitial()
 	{
+		if (interstitial != null)
+			interstitial.Destroy ();
 		interstitial = new InterstitialAd(InterstitialID);
 		AdRequest request = new AdRequest.Builder().Build();
 		interstitial.LoadAd(request);
@@ -47,14 +51,16 @@ public class AdmobAdds : MonoBehaviour {
 		if (MainMenu_Banner) {
 
 			Load_Banner ();
+			MainMenu_Banner = false;
 		}
 
 
-		// Update runs every frame, so while the flag stays set a freshly loaded interstitial is
-		// re-requested and shown each frame it reports loaded.
+		// Each flag is cleared once its ad is shown, so a set flag shows its ad once and a
+		// later Hide_Banner sticks.
 		if (GameOver_Interstitial && interstitial.IsLoaded()) {
 
 			Load_Interstitial ();
+			GameOver_Interstitial = false;
 		}
 	}
 

@@ -26,12 +26,12 @@ public class CalculateDrift : MonoBehaviour {
 		if (skidAt <= currentFrictionValue) {
             if(PlayerPrefs.GetInt("ModeSelect")==2){
                 // Random.Range with int bounds excludes the maximum, so this always adds 0.5 per
-                // skidding frame; drift therefore grows with frame rate.
-                GameObject.Find("GameMaster").GetComponent<TimeManagerForDesert>().drift += Random.Range(1, 2) * 0.5f;
+                // second of skidding, whatever the frame rate.
+                GameObject.Find("GameMaster").GetComponent<TimeManagerForDesert>().drift += Random.Range(1, 2) * 0.5f * Time.deltaTime;
             }
             else if (PlayerPrefs.GetInt("ModeSelect") == 1)
             {
-                GameObject.Find("GameMaster").GetComponent<TimeManagerForChallenge>().drift += Random.Range(1, 2) * 0.5f;
+                GameObject.Find("GameMaster").GetComponent<TimeManagerForChallenge>().drift += Random.Range(1, 2) * 0.5f * Time.deltaTime;
             }
 			SkidMesh();
 		} else {

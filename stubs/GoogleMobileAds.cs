@@ -25,6 +25,7 @@ namespace GoogleMobileAds.Api
 		public void LoadAd(AdRequest request) { isLoaded = true; }
 		public void Show() { isShowing = true; }
 		public void Hide() { isShowing = false; }
+		public void Destroy() { isLoaded = isShowing = false; }
 	}
 
 	public class InterstitialAd

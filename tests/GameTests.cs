@@ -82,15 +82,15 @@ public class GameTests
 
 		PlayerPrefs.SetInt("ModeSelect", 2);
 		wheel.groundHit.sidewaysSlip = -1.5f;
-		Frames(2, 0.1f);
-		Assert.Equal(1f, desert.drift);
+		Frames(2, 0.5f);
+		Assert.Equal(0.5f, desert.drift);
 		PlayerPrefs.SetInt("ModeSelect", 1);
-		Frames(1, 0.1f);
+		Frames(4, 0.25f);
 		Assert.Equal(0.5f, challenge.drift);
 
 		wheel.groundHit.sidewaysSlip = 1.4f;
 		Frames(1, 0.1f);
-		Assert.Equal(1f, desert.drift);
+		Assert.Equal(0.5f, desert.drift);
 		Assert.Equal(0.5f, challenge.drift);
 	}
 
@@ -386,6 +386,9 @@ public class GameTests
 		ads.GameOver_Interstitial = true;
 		EngineHost.Frame(0.1f);
 		Assert.True(banner.isShowing);
+		Assert.Equal(1, interstitial.timesShown);
+		interstitial.LoadAd(new AdRequest.Builder().Build());
+		EngineHost.Frame(0.1f);
 		Assert.Equal(1, interstitial.timesShown);
 
 		AdmobAdds.Hide_Banner();
