@@ -50,12 +50,10 @@ public class CarAIScript : MonoBehaviour {
     {
         // GUI is drawn in a 1280x800 space and scaled to the screen, so the 100x100 icon at
         // (590,200) stays roughly centered at any resolution.
-        var ratioWidth = (float)Screen.width / native_width;
-        var ratioHeight = (float)Screen.height / native_height;
+        var ratioWidth = Screen.width / native_width;
+        var ratioHeight = Screen.height / native_height;
 
-        var matrix = GUI.matrix;
-        matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(ratioWidth, ratioHeight, 1));
-        GUI.matrix = matrix;
+        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(ratioWidth, ratioHeight, 1));
 		if (isWrongWay) {
 
 				GUI.DrawTexture (wrongWayR, wrongWayTexture);
