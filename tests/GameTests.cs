@@ -7,7 +7,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>One test a job, each on a fresh scene built the way a level would hold the scripts.</summary>
+/// <summary>One test per game feature, each on a fresh scene built the way a level would hold the scripts.</summary>
 public class GameTests
 {
 	public GameTests()
